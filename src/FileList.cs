@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace SecretDataManager {
     // An action returns true when it acted, that is when there is a selection.
     public abstract class FileList : UserControl {
-        public ListView list = new ListView { Dock = DockStyle.Fill, View = View.List };
+        public ListView list = new ListView { Dock = DockStyle.Fill, View = View.List, HideSelection = false };
         protected SecretDataManagerForm caller;
         static string[] copiedPaths = new string[0];
 
@@ -19,8 +19,7 @@ namespace SecretDataManager {
 
         protected abstract void ShowContent();
 
-        // The folder that paste copies into.
-        protected abstract string Folder { get; }
+        protected abstract string Folder { get; } // where paste copies to
 
         protected void ShowFiles(string[] files) {
             list.Items.Clear();

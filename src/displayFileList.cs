@@ -5,7 +5,7 @@ using Microsoft.VisualBasic;
 
 namespace SecretDataManager {
     public class displayFileList : FileList {
-        public TreeView tree = new TreeView { Dock = DockStyle.Left };
+        public TreeView tree = new TreeView { Dock = DockStyle.Left, HideSelection = false };
         TreeNode shown;
 
         public displayFileList() {

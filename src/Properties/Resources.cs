@@ -1,7 +1,6 @@
 using System.Drawing;
 
 namespace SecretDataManager.Properties {
-    // Blank placeholders for the dialogs' icons.
     internal static class Resources {
         internal static Bitmap filesafe48 => new Bitmap(48, 48);
         internal static Bitmap hide => new Bitmap(48, 48);
