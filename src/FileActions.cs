@@ -19,7 +19,7 @@ namespace SecretDataManager {
 
         public static void Move(string path, string folder) => MoveTo(path, Path.Combine(folder, Path.GetFileName(path)));
 
-        static string MoveTo(string path, string target) {
+        public static string MoveTo(string path, string target) {
             if (File.Exists(path)) File.Move(path, target);
             else Directory.Move(path, target);
             return target;

@@ -13,8 +13,7 @@ namespace SecretDataManager {
                 foreach (string file in list.Items) {
                     if (_beHideInFile) FileActions.Encode(file, _caller.globalVars.key);
                     if (!_beHideName) continue;
-                    string hidden = Path.Combine(Path.GetDirectoryName(file), "." + Path.GetFileName(file));
-                    File.Move(file, hidden);
+                    string hidden = FileActions.MoveTo(file, Path.Combine(Path.GetDirectoryName(file), "." + Path.GetFileName(file)));
                     new FileInfo(hidden).Attributes |= FileAttributes.Hidden;
                 }
                 list.Items.Clear();
