@@ -39,7 +39,6 @@ namespace SecretDataManager {
             Delete(path);
         }
 
-        // Writes the IV and the cipher text to name.sdm in the folder, else in place of the file.
         public static void Encode(string path, byte[] key, string folder = null) {
             byte[] data = File.ReadAllBytes(path);
             Aes aes = Aes.Create();

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 namespace SecretDataManager {
-    // An action returns true when it acted, that is when there is a selection.
+    // An action acts and returns true when there is a selection.
     public abstract class FileList : UserControl {
         public ListView list = new ListView { Dock = DockStyle.Fill, View = View.List, HideSelection = false };
         protected SecretDataManagerForm caller;
