@@ -44,11 +44,12 @@ namespace SecretDataManager {
         }
 
         private void OKClick(object sender, EventArgs e) {
+            caller.globalVars.fileSafeManager.SaveFileSafe();
             this.Close();
         }
 
         /// <summary>
-        /// The cancel handler saves the file safe before closing; the OK handler only closes.
+        /// Both handlers save the file safe before closing.
         /// </summary>
         private void OKCancel(object sender, EventArgs e) {
             caller.globalVars.fileSafeManager.SaveFileSafe();

@@ -131,7 +131,7 @@ public class JobTests : IDisposable {
     }
 
     [Fact]
-    public void FileSafeActsOnSubfoldersAndItsCancelButtonEncodes() {
+    public void FileSafeActsOnSubfoldersAndBothCloseButtonsEncode() {
         DlgFileSafe dialog = new DlgFileSafe(form);
         dialog.Show();
         ListBox subfolders = All(dialog).OfType<ListBox>().First();
@@ -150,6 +150,9 @@ public class JobTests : IDisposable {
         File.WriteAllText(safe + "/s", "");
         click("Close", null);
         Assert.Equal(new[] { safe + "/s.sdm" }, Directory.GetFiles(safe));
+        File.WriteAllText(safe + "/s", "");
+        Click("file_safe", "Close");
+        Assert.False(File.Exists(safe + "/s"));
         Directory.Delete(safe, true);
     }
 }
