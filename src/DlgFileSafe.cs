@@ -39,7 +39,7 @@ namespace SecretDataManager {
             this.CancelClicked += new ButtonClickDelegate(OKCancel);
         }
 
-        public void InitialzeGld() {
+        public void AllowResize() {
             this.BeResize = true; // can be resized by the user
         }
 

@@ -42,7 +42,7 @@ namespace SecretDataManager {
         /// Must be called after construction to allow resizing, since the base constructor was
         /// given no resize button.
         /// </summary>
-        public void InitialzeGld() {
+        public void AllowResize() {
             this.BeResize = true; // can be resized by the user
         }
 

@@ -42,14 +42,14 @@ namespace SecretDataManager {
 
         void ShowHideObjects(bool beHideName) {
             DlgHideObjects dialog = new DlgHideObjects(this, beHideName, !beHideName);
-            dialog.InitialzeGld();
+            dialog.AllowResize();
             dialog.ShowDialog();
             fileManger.RefreshContent();
         }
 
         void ShowFileSafe() {
             DlgFileSafe dialog = new DlgFileSafe(this);
-            dialog.InitialzeGld();
+            dialog.AllowResize();
             dialog.ShowDialog();
             fileManger.RefreshContent();
         }
